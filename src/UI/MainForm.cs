@@ -31,7 +31,7 @@ namespace TCSConfigurator.UI
         {
             InitializeComponent();
 
-            var settingsFile = @"Settings\Default.xml";
+            var settingsFile = Path.Combine("Settings", "Default.xml");
             if (System.IO.File.Exists(settingsFile) == true)
             {
                 try

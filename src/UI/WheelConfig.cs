@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TCSConfigurator.Logic;
-using TCSConfigurator.Logic.Settings;
+using static TCSConfigurator.Logic.Settings;
 
 namespace TCSConfigurator.UI
 {

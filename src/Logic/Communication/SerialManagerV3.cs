@@ -474,7 +474,7 @@ namespace TCSConfigurator.Logic.Communication
                 if (commV3 != null)
                     commV3.Deinitialize();
                 else
-                    commV3 = new SerialCommunicationV3();
+                    UseCommunication(new SerialCommunicationV3());
 
                 if (commV3.Initialize(300000) == true)
                 {

@@ -1,0 +1,4 @@
+namespace TCSConfigurator.Logic.Communication
+{
+    public delegate void TransmissionEvent(Transmission transmission);
+}
