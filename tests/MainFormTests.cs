@@ -95,5 +95,53 @@ namespace TCSConfigurator.Tests
             Assert.Equal(sett.GetCurrentSettings(), loaded.GetCurrentSettings());
             File.Delete(path);
         }
+
+        [Fact]
+        public void GlobalSettingsEditsReachSettings()
+        {
+            using (var form = new MainForm())
+            {
+                var global = new Settings.GlobalSettings();
+                Find<ComboBox>(form, "cbLedOutput").SelectedIndex = 3;
+                Find<ComboBox>(form, "cbIgnitionInjectors").SelectedIndex = 2;
+                Find<NumericUpDown>(form, "nudRefVoltage").Value = 2.5m;
+
+                Find<GlobalSettings>(form, "globalSettings1").GetGlobalSettings(global);
+
+                Assert.True(global.GlobalFlags2.SlipOutputonLED && global.GlobalFlags2.DigitalOutputonLED);
+                Assert.False(global.GlobalFlags2.CoilSetup1);
+                Assert.True(global.GlobalFlags3.CoilSetup2);
+                Assert.Equal(125, global.ReferenceVoltage);
+            }
+        }
+
+        [Fact]
+        public void WheelInputMappingPacksOneInputPerWheel()
+        {
+            using (var dialog = new WheelInputMapping())
+            {
+                dialog.Value = 0x1248;
+                Assert.Equal(0x1248, dialog.Value);
+                dialog.Value = 0x1234;
+                Assert.Equal(0x1204, dialog.Value);
+            }
+        }
+
+        [Fact]
+        public void WheelCopiedFromFrontLeftReachesPreset()
+        {
+            using (var form = new MainForm())
+            {
+                var fl = Find<WheelConfig>(form, "wheelConfigFL");
+                Find<NumericUpDown>(fl, "nudWidth").Value = 205;
+                Find<NumericUpDown>(fl, "nudDiameter").Value = 17;
+
+                Find<WheelConfig>(form, "wheelConfigRR").CloneSettings(fl);
+
+                Assert.Equal(205, Settings.Instance.Presets[0].TireWidthRR);
+                Assert.Equal(17, Settings.Instance.Presets[0].RimSizeRR);
+                Assert.Equal(Settings.Instance.Presets[0].WheelRolloutFL, Settings.Instance.Presets[0].WheelRolloutRR);
+            }
+        }
     }
 }
