@@ -188,7 +188,7 @@ namespace FTD2XX_NET
                 var payload = LogPayload(lastLogFrame);
                 var frame = new List<byte> { 0xC1, 0x08, (byte)(payload.Length + 2) };
                 frame.AddRange(payload);
-                frame.Add(CrcEven(frame.ToArray(), frame.Count));
+                frame.Add(Crc(frame.ToArray(), frame.Count, 2));
                 frame.Add(Crc(frame.ToArray(), frame.Count));
                 frame.ForEach(output.Enqueue);
             }
@@ -207,17 +207,22 @@ namespace FTD2XX_NET
             int cut = (t / 500) % 2 == 0 ? 0x01 : 0x00;
             int pidP = (slip - 100) * 5;
             int pidI = t / 100;
-            var p = new List<byte> { (byte)tick };
-            foreach (var word in new[] { 1000 + t / 4, front, front, rear, rear, 2500 + t / 10 })
-                p.AddRange(new[] { (byte)(word >> 8), (byte)word });
-            p.AddRange(new byte[] { 0x0F, (byte)(0x0F & ~cut), (byte)cut, (byte)(cut * 25), 0 });
-            foreach (var word in new[] { slip, 110 })
-                p.AddRange(new[] { (byte)(word >> 8), (byte)word });
-            p.AddRange(new byte[] { (byte)cut, (byte)(t < 1000 ? 1 : 0) });
-            foreach (var word in new[] { pidP, pidI, 0, pidP + pidI })
-                p.AddRange(new[] { (byte)(word >> 8), (byte)word });
-            p.AddRange(new[] { memory[1], (byte)ActivePreset });
-            return p.ToArray();
+            return new[] { (byte)tick }
+                .Concat(Words(1000 + t / 4, front, front, rear, rear, 2500 + t / 10))
+                .Concat(new byte[] { 0x0F, (byte)(0x0F & ~cut), (byte)cut, (byte)(cut * 25), 0 })
+                .Concat(Words(slip, 110))
+                .Concat(new byte[] { (byte)cut, (byte)(t < 1000 ? 1 : 0) })
+                .Concat(Words(pidP, pidI, 0, pidP + pidI))
+                .Concat(new[] { memory[1], (byte)ActivePreset })
+                .ToArray();
+        }
+
+        /// <summary>
+        /// Each value as two big-endian bytes.
+        /// </summary>
+        static IEnumerable<byte> Words(params int[] values)
+        {
+            return values.SelectMany(word => new[] { (byte)(word >> 8), (byte)word });
         }
 
         static byte[] CreateCrcTable()
@@ -233,18 +238,13 @@ namespace FTD2XX_NET
             return table;
         }
 
-        static byte Crc(byte[] data, int length)
+        /// <summary>
+        /// The CRC over every step-th byte below length; log frames carry one over the even bytes.
+        /// </summary>
+        static byte Crc(byte[] data, int length, int step = 1)
         {
             byte crc = 0;
-            for (int i = 0; i < length; i++)
-                crc = crcTable[crc ^ data[i]];
-            return crc;
-        }
-
-        static byte CrcEven(byte[] data, int length)
-        {
-            byte crc = 0;
-            for (int i = 0; i < length; i += 2)
+            for (int i = 0; i < length; i += step)
                 crc = crcTable[crc ^ data[i]];
             return crc;
         }
