@@ -125,6 +125,21 @@ namespace TCSConfigurator.Tests
             var log = Assert.Single(Receive(LogFrame(payload, true)));
             Assert.Equal(CommandType.CommandGetLogFrame, log.Command);
             Assert.Empty(Receive(LogFrame(payload, false)));
+
+            var longest = Enumerable.Range(0, 252).Select(i => (byte)i).ToArray();
+            Assert.Single(Receive(LogFrame(longest, true)));
+        }
+
+        [Fact]
+        public void ReadMemoryReplyGivesSignedByte()
+        {
+            Assert.Equal(-3, new Transmission(new byte[] { 0xC1, (byte)CommandType.CommandReadMemory, 0xFD }).SettingInt8);
+        }
+
+        [Fact]
+        public void SerialPortThatCannotOpenThrows()
+        {
+            Assert.ThrowsAny<Exception>(() => new SafeSerialPort("/dev/no-such-port", 300000, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One).Open());
         }
     }
 }

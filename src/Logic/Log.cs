@@ -47,11 +47,11 @@ namespace TCSConfigurator.Logic
             using (GZipStream gzip = new GZipStream(stream, CompressionMode.Decompress))
             using (BinaryReader file = new BinaryReader(gzip))
             {
-                // The file starts with an Int32 that selects the frame size. Reading stops at the
-                // first read that returns fewer bytes than one frame.
+                // The file starts with an Int32 that selects the frame size. ReadBytes keeps reading
+                // until a whole frame is in, so reading stops only at the end of the file.
                 int length = LogFrame.GetFrameLength(file.ReadInt32());
-                byte[] buffer = new byte[length];
-                while (file.Read(buffer, 0, length) == length)
+                byte[] buffer;
+                while ((buffer = file.ReadBytes(length)).Length == length)
                 {
                     this.AddFrame(LogFrame.Create(buffer));
                 }

@@ -28,11 +28,10 @@ namespace TCSConfigurator.Logic.Communication
 
         public new void Open()
         {
+            // A failure to open reaches the caller.
+            base.Open();
             try
             {
-                // If opening fails the exception is swallowed and theBaseStream stays null;
-                // callers find out on the first read or write.
-                base.Open();
                 theBaseStream = this.BaseStream;
                 // The base stream's finalizer is suppressed, so this class's Dispose is the only
                 // place that stream is closed.

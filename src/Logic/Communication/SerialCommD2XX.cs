@@ -52,9 +52,9 @@ namespace TCSConfigurator.Logic.Communication
 
                     return true;
                 }
-                else if(Environment.TickCount > lastDriverReload + reloadDriverTimeout)
+                else if(Common.TickCount > lastDriverReload + reloadDriverTimeout)
                 {
-                    lastDriverReload = Environment.TickCount;
+                    lastDriverReload = Common.TickCount;
                     // Slow as hell, so only when it is really necessary
                     ftdi.Reload(0x0403, 0x6015);
                 }

@@ -386,12 +386,11 @@ namespace TCSConfigurator.Logic.Communication
         
 
         /// <summary>
-        /// Only even indices are included (0, 2, 4, ...). The byte counter limits length to 255 or
-        /// less, otherwise it wraps and loops forever.
+        /// Only even indices are included (0, 2, 4, ...).
         /// </summary>
         private byte GetCRCEven(byte[] arr, int length)
         {
-            byte n;
+            int n;
             byte crc = 0;
 
             for (n = 0; n < length; n += 2)
@@ -673,43 +672,55 @@ namespace TCSConfigurator.Logic.Communication
             bool success = false;
             receiveDirect = true;
 
-            while (tries-- > 0)
+            // Holding rxBuffer keeps a receive pass that began before the flag was set from taking
+            // the reply byte.
+            lock (rxBuffer)
             {
-                SerialPort.ReadTimeout = timeout;
-                // Stale bytes are discarded so the reply byte read next belongs to this write.
-                SerialPort.DiscardInBuffer();
-
-                SerialPort.Write(buffer, 0, buffer.Length);
-                while (SerialPort.BytesToWrite > 0) ;
-
-                PrintBuffer(buffer, "Writing: ");
-
                 try
                 {
-                    int b = SerialPort.ReadByte();
-                    if (b == -1)
+                    while (tries-- > 0)
                     {
-                        success = false;
-                    }
-                    else
-                    {
-                        success = ((byte)b == expectedAnswer);
-                    }
-                }
-                catch
-                {
-                    success = false;
-                }
+                        SerialPort.ReadTimeout = timeout;
+                        // Stale bytes are discarded so the reply byte read next belongs to this write.
+                        SerialPort.DiscardInBuffer();
 
-                if (success) break;
+                        SerialPort.Write(buffer, 0, buffer.Length);
+                        while (SerialPort.BytesToWrite > 0) ;
+
+                        PrintBuffer(buffer, "Writing: ");
+
+                        try
+                        {
+                            int b = SerialPort.ReadByte();
+                            if (b == -1)
+                            {
+                                success = false;
+                            }
+                            else
+                            {
+                                success = ((byte)b == expectedAnswer);
+                            }
+                        }
+                        catch
+                        {
+                            success = false;
+                        }
+
+                        if (success) break;
+                    }
+                }
+                finally
+                {
+                    receiveDirect = false;
+                }
             }
 
-            receiveDirect = false;
             return success;
         }
 
         public void Dispose()
         {
+            closing = true;
             try
             {
                 Deinitialize();

@@ -257,12 +257,11 @@ namespace TCSConfigurator.Logic.Communication
         }
 
         /// <summary>
-        /// CRC over the even indices only (0, 2, 4, ...) below length. The loop counter is a byte,
-        /// so length must stay below 255.
+        /// CRC over the even indices only (0, 2, 4, ...) below length.
         /// </summary>
         byte GetCRCEven(byte[] arr, int length)
         {
-            byte i;
+            int i;
             byte crc = 0x00;
             for (i = 0; i < length; i += 2)
             {

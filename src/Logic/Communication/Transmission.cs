@@ -98,7 +98,7 @@ namespace TCSConfigurator.Logic.Communication
 			{
 				if (Command != CommandType.CommandReadMemory)
 					return int.MinValue;
-				return ReceivedBytes[2];
+				return (sbyte)ReceivedBytes[2];
 			}
 		}
 	}
