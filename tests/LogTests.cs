@@ -2,8 +2,11 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using TCSConfigurator.Logic;
+using TCSConfigurator.UI;
 using Xunit;
 
 namespace TCSConfigurator.Tests
@@ -48,6 +51,24 @@ namespace TCSConfigurator.Tests
             // Speeds 0, 3.6 and 7.2 km/h: mean 3.6 km/h = 1 m/s more than the oldest, over 36 ms.
             Assert.Equal(1 / 0.036f, log[2].Acceleration, 2);
             Assert.Null(LogFrame.Create(new byte[LogFrame.PayloadLength - 1]));
+        }
+
+        [Fact]
+        public void PlotFollowsUserScrollAfterScrollFromCode()
+        {
+            using (var plot = new Plot())
+            {
+                var log = new Log();
+                for (int i = 0; i < 200; i++)
+                    log.AddFrame(Frame(i * 20, i));
+                plot.Log = log;
+                var inner = MainFormTests.Find<PlotInner>(plot, "plotInner1");
+                inner.ScrollToLastFrame();
+
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(MainFormTests.Find<HScrollBar>(plot, "hScrollBar1"), new object[] { new ScrollEventArgs(ScrollEventType.ThumbTrack, 5) });
+                Assert.Equal(5, inner.HPosition);
+            }
         }
 
         [Fact]

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TCSConfigurator.Logic;
+using TCSConfigurator.Logic.Maps;
 using TCSConfigurator.UI;
 using Xunit;
 
@@ -112,6 +115,32 @@ namespace TCSConfigurator.Tests
                 Assert.False(global.GlobalFlags2.CoilSetup1);
                 Assert.True(global.GlobalFlags3.CoilSetup2);
                 Assert.Equal(125, global.ReferenceVoltage);
+
+                global.MaxIgnitionRetard = 60;
+                global.MaxFuelEnrichment = 60;
+                Find<GlobalSettings>(form, "globalSettings1").SetGlobalSettings(global);
+                Assert.Equal(50, Find<NumericUpDown>(form, "nudIgnRetard").Value);
+                Assert.Equal(50, Find<NumericUpDown>(form, "nudFuelEnrichment").Value);
+            }
+        }
+
+        [Fact]
+        public void MapCellTakesTypedValue()
+        {
+            using (var edit = new MapEdit())
+            {
+                var map = Map.SampleMap;
+                edit.LoadMap(map);
+                var cell = edit.Controls.Cast<Control>().First(c => c.Tag == map.Values[0]);
+                var raise = typeof(Control).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance);
+
+                raise.First(m => m.Name == "OnDoubleClick").Invoke(cell, new object[] { EventArgs.Empty });
+                var box = edit.Controls.OfType<TextBox>().Single();
+                box.Text = "-42";
+                raise.First(m => m.Name == "OnKeyDown").Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+
+                Assert.Equal(-42, map.Values[0].Value);
+                Assert.Equal("-42", cell.Text);
             }
         }
 

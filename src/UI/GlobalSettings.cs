@@ -65,12 +65,11 @@ namespace TCSConfigurator.UI
 
             cbInj8FuelCutOut.Checked = global.GlobalFlags2.UseInj8AsFuelCutIndicator;
             tbPowerCutCurve.Text = String.Join(",", global.PowerCutCurve.Select(a => a.ToString()).ToArray());
-            // This is assigned directly rather than through SetValueSafe, so a stored value above
-            // 50 or below 0 makes NumericUpDown throw.
-            nudIgnRetard.Value = global.MaxIgnitionRetard;
+            // A stored value outside 0..50 is clamped into the control's range.
+            SetValueSafe(nudIgnRetard, global.MaxIgnitionRetard);
             SetValueSafe(nudWheelSpeedFilter, global.WheelSpeedFilter);
             cbAutoLedOff.Checked = global.GlobalFlags3.AutoLedOff;
-            nudFuelEnrichment.Value = global.MaxFuelEnrichment;
+            SetValueSafe(nudFuelEnrichment, global.MaxFuelEnrichment);
         }
 
         public void GetGlobalSettings(Settings.GlobalSettings global)
@@ -164,14 +163,16 @@ namespace TCSConfigurator.UI
 
         private void buttonWheelInputMapping_Click(object sender, EventArgs e)
         {
-            var dialog = new WheelInputMapping();
-            dialog.StartPosition = FormStartPosition.CenterParent;
-            dialog.Value = Settings.Instance.GlobalSett.WheelInputMapping;
-            // The mapping is only stored when the dialog returns Yes. Any other result keeps the
-            // previous mapping.
-            if (dialog.ShowDialog(this) == DialogResult.Yes)
+            using (var dialog = new WheelInputMapping())
             {
-                Settings.Instance.GlobalSett.WheelInputMapping = dialog.Value;
+                dialog.StartPosition = FormStartPosition.CenterParent;
+                dialog.Value = Settings.Instance.GlobalSett.WheelInputMapping;
+                // The mapping is only stored when the dialog returns Yes. Any other result keeps the
+                // previous mapping.
+                if (dialog.ShowDialog(this) == DialogResult.Yes)
+                {
+                    Settings.Instance.GlobalSett.WheelInputMapping = dialog.Value;
+                }
             }
         }
 

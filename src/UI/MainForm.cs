@@ -226,35 +226,39 @@ namespace TCSConfigurator.UI
 
         private void saveSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var dlg = new SaveFileDialog();
-            dlg.InitialDirectory = Common.GetFullPath("Settings");
-            dlg.Filter = "Xml files|*.xml";
-
-            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (var dlg = new SaveFileDialog())
             {
-                var settings = GetCurrentSettings();
+                dlg.InitialDirectory = Common.GetFullPath("Settings");
+                dlg.Filter = "Xml files|*.xml";
 
-                Settings.SaveSettings(settings, dlg.FileName);
+                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    var settings = GetCurrentSettings();
+
+                    Settings.SaveSettings(settings, dlg.FileName);
+                }
             }
         }
 
         private void loadSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var dlg = new OpenFileDialog();
-            dlg.InitialDirectory = Common.GetFullPath("Settings");
-            dlg.Filter = "Xml files|*.xml";
-
-            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (var dlg = new OpenFileDialog())
             {
-                // The loaded settings replace the instance and all controls, and any unsaved edits
-                // in the controls are lost.
-                var settings = Settings.LoadSettings(dlg.FileName);
+                dlg.InitialDirectory = Common.GetFullPath("Settings");
+                dlg.Filter = "Xml files|*.xml";
 
-                Settings.Instance = settings;
+                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    // The loaded settings replace the instance and all controls, and any unsaved
+                    // edits in the controls are lost.
+                    var settings = Settings.LoadSettings(dlg.FileName);
 
-                SetCurrentSettings(settings);
+                    Settings.Instance = settings;
 
-                SetVersionLabel();
+                    SetCurrentSettings(settings);
+
+                    SetVersionLabel();
+                }
             }
         }
 
@@ -288,10 +292,12 @@ namespace TCSConfigurator.UI
         {
             DisableLog();
 
-            var form = new FirmwareUpdate();
-            form.StartPosition = FormStartPosition.CenterParent;
-            form.TopMost = true;
-            form.ShowDialog();
+            using (var form = new FirmwareUpdate())
+            {
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.TopMost = true;
+                form.ShowDialog();
+            }
         }
 
         private void MainForm_Activated(object sender, EventArgs e)

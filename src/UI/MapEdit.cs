@@ -83,7 +83,7 @@ namespace TCSConfigurator.UI
 		private void Lb_Click(object sender, EventArgs e)
 		{
 			var lb = sender as Label;
-			lb.BackColor = Color.DarkOrange;
+			focusedControl.FocusControl(lb);
 		}
 
 		private void Lb_KeyDown(object sender, KeyEventArgs e)
@@ -152,8 +152,11 @@ namespace TCSConfigurator.UI
 
 		private void UpdateLabelValue(Label l, string value)
 		{
-			// Shows the value held by the cell's MapValue; the typed text passed in is not applied
-			// to it.
+			// Stores the typed text when it is a signed byte, then shows the value the cell's
+			// MapValue holds.
+			sbyte typed;
+			if (sbyte.TryParse(value, out typed))
+				(l.Tag as MapValue).Value = typed;
 			l.Text = (l.Tag as MapValue).Value.ToString();
 		}
 

@@ -63,8 +63,8 @@ namespace TCSConfigurator.UI
 		}
 
 		/// <summary>
-		/// False while the scrollbar is set from code, so the next Scroll event is skipped instead
-		/// of pushed back into plotInner1.
+		/// False while the scrollbar is set from code, so a Scroll event raised by that is skipped
+		/// instead of pushed back into plotInner1.
 		/// </summary>
 		private bool hUpdateFromMouse = true;
 
@@ -127,6 +127,8 @@ namespace TCSConfigurator.UI
 			if (this.plotInner1.HPosition < this.hScrollBar1.Minimum) this.hScrollBar1.Value = this.hScrollBar1.Minimum;
 			else if (this.plotInner1.HPosition > this.hScrollBar1.Maximum) this.hScrollBar1.Value = this.hScrollBar1.Maximum;
 			else this.hScrollBar1.Value = this.plotInner1.HPosition;
+			// Setting Value raises no Scroll event, so the user's next scroll must not be skipped.
+			this.hUpdateFromMouse = true;
 
 			// update the log path if it has been set
 			if (textBoxLogPath.Text != Logger.Instance.LogPath)
@@ -169,15 +171,17 @@ namespace TCSConfigurator.UI
 
 		private void buttonOpenLog_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog ofd = new OpenFileDialog();
-			ofd.Multiselect = false;
-			ofd.InitialDirectory = Common.GetFullPath("Logs");
-			if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			using (OpenFileDialog ofd = new OpenFileDialog())
 			{
-				// Stops live logging before the opened file replaces the shown log.
-				EnableLogging = false;
-				Log = new Log(ofd.FileName);
-				textBoxLogPath.Text = ofd.FileName;
+				ofd.Multiselect = false;
+				ofd.InitialDirectory = Common.GetFullPath("Logs");
+				if (ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				{
+					// Stops live logging before the opened file replaces the shown log.
+					EnableLogging = false;
+					Log = new Log(ofd.FileName);
+					textBoxLogPath.Text = ofd.FileName;
+				}
 			}
 		}
 

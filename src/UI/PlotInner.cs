@@ -966,6 +966,13 @@ namespace TCSConfigurator.UI {
 		protected override void Dispose(bool disposing) {
 			if (disposing && (components != null)) {
 				components.Dispose();
+				dottedBrush.Dispose();
+				blackBrush.Dispose();
+				dashedPen.Dispose();
+				axeFont.Dispose();
+				legendFont.Dispose();
+				legendFontStrikeout.Dispose();
+				legendFontSmall.Dispose();
 			}
 			base.Dispose(disposing);
 		}

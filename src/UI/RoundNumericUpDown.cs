@@ -19,6 +19,9 @@ namespace TCSConfigurator.UI {
 		[DllImport("gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
 		private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
 
+		[DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+		private static extern bool DeleteObject(IntPtr hObject);
+
 		public RoundNumericUpDown() {
 			InitializeComponent();
 		}
@@ -82,8 +85,11 @@ namespace TCSConfigurator.UI {
 
 		private void RecreateRegion() {
 			Rectangle bounds = this.ClientRectangle;
-			// Radius is passed as both the ellipse width and height of the corners.
-			this.Region = Region.FromHrgn( CreateRoundRectRgn(bounds.Left, bounds.Top, bounds.Right, bounds.Bottom, this.Radius, this.radius));
+			// Radius is passed as both the ellipse width and height of the corners. FromHrgn copies
+			// the native region, which is then deleted.
+			IntPtr hrgn = CreateRoundRectRgn(bounds.Left, bounds.Top, bounds.Right, bounds.Bottom, this.Radius, this.radius);
+			this.Region = Region.FromHrgn(hrgn);
+			DeleteObject(hrgn);
 			this.Invalidate();
 		}
 
@@ -98,9 +104,9 @@ namespace TCSConfigurator.UI {
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
 			if (!String.IsNullOrEmpty(this.unit) && !RoundNumericUpDown.IsInDesignMode()) {
-				var font = this.Font.Clone() as Font;
-				
-				e.Graphics.DrawString(unit, font, backBrush, new PointF(this.Bounds.Left, this.Bounds.Top));
+				using (var font = this.Font.Clone() as Font) {
+					e.Graphics.DrawString(unit, font, backBrush, new PointF(this.ClientRectangle.Left, this.ClientRectangle.Top));
+				}
 			}
 		}
 
