@@ -25,9 +25,9 @@ namespace TCSConfigurator.Logic
         public static void CheckForUpdateThread(Form form)
         {
             ownerForm = form;
-            var thrd = new Thread(CheckForUpdate);
-            thrd.IsBackground = true;
-            thrd.Start();
+            var thread = new Thread(CheckForUpdate);
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         public static void CheckForUpdate()
@@ -95,12 +95,12 @@ namespace TCSConfigurator.Logic
             {
                 // File names are expected to contain a dash with a number after it. A name without
                 // a dash, or a non-numeric part, throws, and the catch then skips the whole check.
-                var x =
+                var firmwareVersions =
                     Directory.GetFiles(Common.GetFullPath("Firmware"))
                         .Select(f => Path.GetFileNameWithoutExtension(f).Split('-')[1].Replace(".BIN", ""))
                         .ToList();
 
-                if (x.Any(f => int.Parse(f) > int.Parse(currentFirmware)))
+                if (firmwareVersions.Any(f => int.Parse(f) > int.Parse(currentFirmware)))
                 {
                     MessageBoxEx.Show(ownerForm, "Newer firmware is available. Go to File->Firmware update menu to update", "Newer firmware available", MessageBoxButtons.OK);
                 }

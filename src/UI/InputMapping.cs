@@ -16,28 +16,28 @@ namespace TCSConfigurator.UI
 			UncheckOther(sender as RadioButton);
 		}
 
-		private void UncheckOther(RadioButton parent)
+		private void UncheckOther(RadioButton checkedButton)
 		{
 			// Unchecking the other buttons raises this handler again for each of them. Those calls
 			// stop here because they are no longer checked.
-			if (parent.Checked)
+			if (checkedButton.Checked)
 			{
-				if (rbFL != parent)
+				if (rbFL != checkedButton)
 				{
 					rbFL.Checked = false;
 				}
 
-				if (rbFR != parent)
+				if (rbFR != checkedButton)
 				{
 					rbFR.Checked = false;
 				}
 
-				if (rbRL != parent)
+				if (rbRL != checkedButton)
 				{
 					rbRL.Checked = false;
 				}
 
-				if (rbRR != parent)
+				if (rbRR != checkedButton)
 				{
 					rbRR.Checked = false;
 				}

@@ -408,16 +408,16 @@ namespace TCSConfigurator.UI
                         // The three slip-related values of the target preset are saved before it
                         // is replaced, because the new Preset built from the current preset's data
                         // overwrites them.
-                        int MinSlipThreshold = Settings.Instance.Presets[i].MinSlipThreshold;
-                        int MinimumSpeedDifference = Settings.Instance.Presets[i].MinimumSpeedDifference;
-                        int DeactivationSpeed = Settings.Instance.Presets[i].DeactivationSpeed;
+                        int minSlipThreshold = Settings.Instance.Presets[i].MinSlipThreshold;
+                        int minimumSpeedDifference = Settings.Instance.Presets[i].MinimumSpeedDifference;
+                        int deactivationSpeed = Settings.Instance.Presets[i].DeactivationSpeed;
 
                         Settings.Instance.Presets[i] = new Settings.Preset(CurrentPreset.GetData());
 
 
-                        Settings.Instance.Presets[i].MinSlipThreshold = MinSlipThreshold;
-                        Settings.Instance.Presets[i].MinimumSpeedDifference = MinimumSpeedDifference;
-                        Settings.Instance.Presets[i].DeactivationSpeed = DeactivationSpeed;
+                        Settings.Instance.Presets[i].MinSlipThreshold = minSlipThreshold;
+                        Settings.Instance.Presets[i].MinimumSpeedDifference = minimumSpeedDifference;
+                        Settings.Instance.Presets[i].DeactivationSpeed = deactivationSpeed;
 
                     }
                 }

@@ -23,7 +23,7 @@ namespace TCSConfigurator.UI
 		/// values.
 		/// </summary>
 		int width = 30;
-		int heigth = 20;
+		int height = 20;
 
 		public MapEdit()
 		{
@@ -48,7 +48,7 @@ namespace TCSConfigurator.UI
 			for (int i = 0; i < map.Y.Length; i++)
 			{
 				var lb = Create(map.Y[i]);
-				lb.Location = new Point(0, (i + 1) * heigth);
+				lb.Location = new Point(0, (i + 1) * height);
 				lb.BackColor = Color.LightGray;
 				this.Controls.Add(lb);
 			}
@@ -58,7 +58,7 @@ namespace TCSConfigurator.UI
 			for (int i = 0; i < map.Values.Length; i++)
 			{
 				var lb = Create(map.Values[i]);
-				lb.Location = new Point((i % map.Size + 1) * width, (i / map.Size + 1) * heigth);
+				lb.Location = new Point((i % map.Size + 1) * width, (i / map.Size + 1) * height);
 				this.Controls.Add(lb);
 			}
 		}
@@ -68,7 +68,7 @@ namespace TCSConfigurator.UI
 			var lbl = new Label()
 			{
 				Width = width,
-				Height = heigth,
+				Height = height,
 				Tag = mapVal,
 				Text = mapVal.Value.ToString(),
 				TextAlign = ContentAlignment.MiddleCenter,
@@ -110,7 +110,7 @@ namespace TCSConfigurator.UI
 			var tb = new TextBox();
 			tb.Location = lb.Location;
 			tb.Text = lb.Text;
-			tb.KeyDown += Tb_KeyDown1;
+			tb.KeyDown += Tb_KeyDown;
 			tb.LostFocus += Tb_LostFocus;
 			tb.Width = lb.Width;
 			tb.Height = lb.Height;
@@ -127,11 +127,11 @@ namespace TCSConfigurator.UI
 		private void Tb_LostFocus(object sender, EventArgs e)
 		{
 			var tb = sender as TextBox;
-			tb.KeyDown -= Tb_KeyDown1;
+			tb.KeyDown -= Tb_KeyDown;
 			this.Controls.Remove(tb);
 		}
 
-		private void Tb_KeyDown1(object sender, KeyEventArgs e)
+		private void Tb_KeyDown(object sender, KeyEventArgs e)
 		{
 			var tb = sender as TextBox;
 			if (e.KeyCode == Keys.Return)
@@ -140,12 +140,12 @@ namespace TCSConfigurator.UI
 				UpdateLabelValue(lb, tb.Text);
 				// Unhook before removal, because removing a focused control can raise further key
 				// or focus events on it.
-				tb.KeyDown -= Tb_KeyDown1;
+				tb.KeyDown -= Tb_KeyDown;
 				this.Controls.Remove(tb);
 			}
 			else if (e.KeyCode == Keys.Escape)
 			{
-				tb.KeyDown -= Tb_KeyDown1;
+				tb.KeyDown -= Tb_KeyDown;
 				this.Controls.Remove(tb);
 			}
 		}
@@ -168,7 +168,7 @@ namespace TCSConfigurator.UI
 				{
 					// With nothing highlighted, arrow keys start at the first value cell, just
 					// inside the axis row and column.
-					var ctrl = FindControlByLocation(width, heigth);
+					var ctrl = FindControlByLocation(width, height);
 					focusedControl.FocusControl(ctrl);
 				}
 			}
@@ -196,7 +196,7 @@ namespace TCSConfigurator.UI
 			{
 				if (focusedControl.control == null)
 				{
-					var ctrl = FindControlByLocation(width, heigth);
+					var ctrl = FindControlByLocation(width, height);
 					focusedControl.FocusControl(ctrl);
 				}
 				else
@@ -205,7 +205,7 @@ namespace TCSConfigurator.UI
 					{
 						// Steps one cell height from the highlighted cell's origin; moving off the
 						// grid finds nothing and leaves the highlight where it is.
-						var ctrl = FindControlByLocation(focusedControl.control.Location.X, focusedControl.control.Location.Y - heigth);
+						var ctrl = FindControlByLocation(focusedControl.control.Location.X, focusedControl.control.Location.Y - height);
 						if (ctrl != null)
 						{
 							focusedControl.FocusControl(ctrl);
@@ -213,7 +213,7 @@ namespace TCSConfigurator.UI
 					}
 					else if (e.KeyCode == Keys.Down)
 					{
-						var ctrl = FindControlByLocation(focusedControl.control.Location.X, focusedControl.control.Location.Y + heigth);
+						var ctrl = FindControlByLocation(focusedControl.control.Location.X, focusedControl.control.Location.Y + height);
 						if (ctrl != null)
 						{
 							focusedControl.FocusControl(ctrl);

@@ -401,10 +401,10 @@ namespace TCSConfigurator.UI {
 		{
 			if (this.CurrentLog != null && this.CurrentLog.Count > 0) {
 
-				var d = new List<List<Point>>();
+				var points = new List<List<Point>>();
 
 				for (int i = 0; i < channels.Length; i++) {
-					d.Add(new List<Point>());
+					points.Add(new List<Point>());
 				}
 
 				var PlotHeight = GraphHeight;
@@ -443,7 +443,7 @@ namespace TCSConfigurator.UI {
 						y = PlotHeight - (int)(f / channels[i].max * PlotHeight);
 						
 						Point p = new System.Drawing.Point(x, y);
-						d[i].Add(p);
+						points[i].Add(p);
 					}
 
 					lastRelativeTimeFrame = frame.RelativeTimeFrame;	
@@ -454,8 +454,8 @@ namespace TCSConfigurator.UI {
 				for (int i = 0; i < channels.Length; i++) {
 					// DrawLines needs at least two points, so a channel with a single visible
 					// frame draws nothing.
-					if (d[i].Count > 1)
-						e.Graphics.DrawLines(channels[i].Pen, d[i].ToArray());
+					if (points[i].Count > 1)
+						e.Graphics.DrawLines(channels[i].Pen, points[i].ToArray());
 				}
 			}
 		}
@@ -919,7 +919,7 @@ namespace TCSConfigurator.UI {
 			}
 		}
 
-		long drawHelper = 0;
+		long nextScrollTick = 0;
 		/// <summary>
 		/// scrolls to last logFrame, if there is any
 		/// frame
@@ -928,7 +928,7 @@ namespace TCSConfigurator.UI {
 
 			// Throttled so the window follows new data at most once per 40 ticks. The 50 ms timer
 			// calls this on every tick while logging.
-			if (drawHelper < Logic.Common.TickCount) {
+			if (nextScrollTick < Logic.Common.TickCount) {
 				if (this.CurrentLog != null && this.CurrentLog.Count > 0) {
 					if (mouseLocation == Point.Empty) { 
 						// Without a hover position, the legend shows the newest frame. A hover
@@ -945,7 +945,7 @@ namespace TCSConfigurator.UI {
 						this.HPositionChanged(this, EventArgs.Empty);
 					}
 				}
-				drawHelper = Logic.Common.TickCount + 40;
+				nextScrollTick = Logic.Common.TickCount + 40;
 			}
 		}
 

@@ -60,7 +60,7 @@ namespace TCSConfigurator.UI {
 		/// <summary>
 		/// Each corner arc is a d-by-d ellipse, so radius acts as the corner diameter.
 		/// </summary>
-		private GraphicsPath GetRoundRectagle(Rectangle bounds, int radius) {
+		private GraphicsPath GetRoundRectangle(Rectangle bounds, int radius) {
 			float d = (float)radius;
 			GraphicsPath path = new GraphicsPath();
 
@@ -117,10 +117,6 @@ namespace TCSConfigurator.UI {
 			base.Dispose(disposing);
 		}
 
-		/// <summary>
-		/// The timer is enabled at construction, so frames are drained and the view rescaled even
-		/// before any log is set.
-		/// </summary>
 		private void InitializeComponent() {
 			components = new System.ComponentModel.Container();
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

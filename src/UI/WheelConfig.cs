@@ -185,23 +185,23 @@ namespace TCSConfigurator.UI
 
         /// <summary>
         /// Steps through every allowed width and keeps the one whose computed rollout is nearest
-        /// the displayed rollout. best_diff holds that candidate's rollout, not a difference.
+        /// the displayed rollout.
         /// </summary>
         private void FindBestRolloutSetting()
         {            
-            decimal tmp_width = 0;
-            double best_diff = 0;
+            decimal bestWidth = 0;
+            double bestRollout = 0;
 
             for (decimal i = nudWidth.Minimum; i <= nudWidth.Maximum; i += nudWidth.Increment)
             {
                 double actual = (((double)nudDiameter.Value * 2.54) + ((double)i * (double)nudProfile.Value * 2.0 / 100.0 / 10.0)) * 3.141592;
-                if (Math.Abs(Rollout - actual) < Math.Abs(Rollout - best_diff))
+                if (Math.Abs(Rollout - actual) < Math.Abs(Rollout - bestRollout))
                 {
-                    tmp_width = i;
-                    best_diff = actual;
+                    bestWidth = i;
+                    bestRollout = actual;
                 }
             }
-            nudWidth.SetValueSafe((int)tmp_width);
+            nudWidth.SetValueSafe((int)bestWidth);
         }
 
         private void preset_ValueChanged(object sender, EventArgs e)

@@ -29,7 +29,7 @@ namespace TCSConfigurator.UI
         private void InitializeComponent()
         {
             this.buttonSave = new System.Windows.Forms.Button();
-            this.buttonDefeault = new System.Windows.Forms.Button();
+            this.buttonDefault = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.rr = new TCSConfigurator.UI.InputMapping();
             this.rl = new TCSConfigurator.UI.InputMapping();
@@ -49,16 +49,16 @@ namespace TCSConfigurator.UI
             this.buttonSave.Text = "Save";
             this.buttonSave.UseVisualStyleBackColor = true;
             // 
-            // buttonDefeault
+            // buttonDefault
             // 
-            this.buttonDefeault.AutoSize = true;
-            this.buttonDefeault.Location = new System.Drawing.Point(150, 196);
-            this.buttonDefeault.Name = "buttonDefeault";
-            this.buttonDefeault.Size = new System.Drawing.Size(81, 30);
-            this.buttonDefeault.TabIndex = 5;
-            this.buttonDefeault.Text = "Default";
-            this.buttonDefeault.UseVisualStyleBackColor = true;
-            this.buttonDefeault.Click += new System.EventHandler(this.buttonDefeault_Click);
+            this.buttonDefault.AutoSize = true;
+            this.buttonDefault.Location = new System.Drawing.Point(150, 196);
+            this.buttonDefault.Name = "buttonDefault";
+            this.buttonDefault.Size = new System.Drawing.Size(81, 30);
+            this.buttonDefault.TabIndex = 5;
+            this.buttonDefault.Text = "Default";
+            this.buttonDefault.UseVisualStyleBackColor = true;
+            this.buttonDefault.Click += new System.EventHandler(this.buttonDefault_Click);
             // 
             // buttonCancel
             // 
@@ -126,7 +126,7 @@ namespace TCSConfigurator.UI
             this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.buttonCancel);
-            this.Controls.Add(this.buttonDefeault);
+            this.Controls.Add(this.buttonDefault);
             this.Controls.Add(this.buttonSave);
             this.Controls.Add(this.rr);
             this.Controls.Add(this.rl);
@@ -151,7 +151,7 @@ namespace TCSConfigurator.UI
         private InputMapping rl;
         private InputMapping rr;
         private System.Windows.Forms.Button buttonSave;
-        private System.Windows.Forms.Button buttonDefeault;
+        private System.Windows.Forms.Button buttonDefault;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Label label1;
     }

@@ -36,7 +36,7 @@ namespace TCSConfigurator.UI
             }
         }
 
-        private void buttonDefeault_Click(object sender, EventArgs e)
+        private void buttonDefault_Click(object sender, EventArgs e)
         {
             // Maps fl to 1, fr to 2, rl to 4 and rr to 8.
             this.Value = 0x8421; // 1000 0100 0010 0001

@@ -39,9 +39,9 @@ namespace TCSConfigurator.Logic.Communication
             // Looks at no more than 16 attached devices.
             var nodes = new FTDI.FT_DEVICE_INFO_NODE[16];
             ftdi.GetDeviceList(nodes);
-            var node = MatchingNodes(nodes, desc).ToList();
+            var matchingNodes = MatchingNodes(nodes, desc).ToList();
 
-            foreach (var n in node)
+            foreach (var n in matchingNodes)
             {
                 var status = ftdi.OpenByLocation(n.LocId);
                 if (status == FTDI.FT_STATUS.FT_OK)

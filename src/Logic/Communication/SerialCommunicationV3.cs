@@ -28,7 +28,7 @@ namespace TCSConfigurator.Logic.Communication
         bool enableThreadReceive;
         LinkedList<byte> rxBuffer;
         private const int resetFtdiTimeout = 1000;
-        private const byte corruptionPolynomial = 0x91;
+        private const byte crcPolynomial = 0x91;
 
         private const int BAUDRATE = 300000;
         /// <summary>
@@ -231,7 +231,7 @@ namespace TCSConfigurator.Logic.Communication
                 {
                     if (((a & 0x01) == 0x01))
                     {
-                        a = (byte)(a ^ corruptionPolynomial);
+                        a = (byte)(a ^ crcPolynomial);
                     }
                     a = (byte)(a >> 1);
                 }

@@ -208,21 +208,21 @@ namespace TCSConfigurator.Logic.Communication
             var start = Common.TickCount;
 
             int tries = 10;
-            int positive = 0;
-            int negative = 0;
+            int writeSuccessCount = 0;
+            int readMatchCount = 0;
 
             while (tries-- > 0)
             {
                 if (WriteSettings(origSett, 100))
                 {
-                    positive++;
+                    writeSuccessCount++;
                 }
 
                 var result = ReadSettings();
 
                 if (result != null && result.GetCurrentSettings().SequenceEqual(origSett.GetCurrentSettings()))
                 {
-                    negative++;
+                    readMatchCount++;
                 }
 
                 origSett.Presets[0].AfterStartRPM += 1;

@@ -31,7 +31,7 @@ namespace TCSConfigurator.Logic.Communication
         const int SettingsChunkCount = 18;
         const int SettingsMaxRetries = 3;
         const uint FineTimerResolutionMs = 1;
-        const byte corruptionPolynomial = 0x91;
+        const byte crcPolynomial = 0x91;
 
         [DllImport("winmm.dll", EntryPoint = "timeBeginPeriod")]
         private static extern uint timeBeginPeriod(uint period);
@@ -478,9 +478,9 @@ namespace TCSConfigurator.Logic.Communication
 
                 if (commV3.Initialize(300000) == true)
                 {
-                    var buffer2 = new byte[] { SerialCommunicationV3.InitByte, 0xAA, 0 };
-                    var buffer = new byte[] { 0xFE, 0xED, 0xDE, 0xAD };
-                    if (commV3.WriteToPortDirect(false, 0x79, 500, 1, buffer2) == true && commV3.WriteToPortDirect(false, 0x79, 500, 1, buffer) == true)
+                    var bootloaderRequest = new byte[] { SerialCommunicationV3.InitByte, 0xAA, 0 };
+                    var bootloaderKey = new byte[] { 0xFE, 0xED, 0xDE, 0xAD };
+                    if (commV3.WriteToPortDirect(false, 0x79, 500, 1, bootloaderRequest) == true && commV3.WriteToPortDirect(false, 0x79, 500, 1, bootloaderKey) == true)
                     {
                         progressAction(0, "Uploading firmware");
                         programmingSuccess = WriteToMemoryFirmware(firmwareBytes, firmwareBytes.Length, 500, progressAction);
@@ -551,7 +551,7 @@ namespace TCSConfigurator.Logic.Communication
                 {
                     if (((a & 0x01) == 0x01))
                     {
-                        a = (byte)(a ^ corruptionPolynomial);
+                        a = (byte)(a ^ crcPolynomial);
                     }
                     a = (byte)(a >> 1);
                 }
