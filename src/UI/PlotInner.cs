@@ -578,7 +578,7 @@ namespace TCSConfigurator.UI {
 				f = GetRawLogValue(channel, highlightedFrame);
 				// The input, output and cut injector channels are bit masks, so they are shown as
 				// 8 binary digits. For example, 11 is shown as "00001011".
-				if (channel.channelId == 8 || channel.channelId == 15 || channel.channelId == 21)
+				if (channel.channelId == (int)ChannelDataFormat.Injectors || channel.channelId == (int)ChannelDataFormat.Injection || channel.channelId == (int)ChannelDataFormat.InjectorsCut)
 				{
 					s = string.Format("{0,-16} {1}", channel.longName, System.Convert.ToString((int)f, 2).PadLeft(8, '0'));
 				} else 
@@ -871,8 +871,8 @@ namespace TCSConfigurator.UI {
 					int shift = prevMouseX - e.X;
 					if (shift != 0) {
 						// Dragging left moves forward in time. Each pixel moves TimeBase ms, which
-						// is converted with a factor of 16 into HPosition steps.
-						this.hPosition += (int)((shift * this.timeBase) * 16);
+						// is converted with Plot.PlotMSDivider into HPosition steps.
+						this.hPosition += (int)((shift * this.timeBase) * Plot.PlotMSDivider);
 						HPositionChanged(this, EventArgs.Empty);
 						this.Refresh();
 						// prevMouseX is updated only after a real move, so sub-pixel jitter adds

@@ -318,7 +318,7 @@ namespace TCSConfigurator.Logic.Communication
                                         // A log frame carries a second check. The byte at [n+1]
                                         // must equal the even-index CRC over the first n+1 bytes,
                                         // so a log frame passes only if both CRCs match.
-                                        if (rxBuffer.ElementAt(1) == 0x08)//log frame received, check checksum with even index bytes only
+                                        if (rxBuffer.ElementAt(1) == (byte)CommandType.CommandGetLogFrame)//log frame received, check checksum with even index bytes only
                                         {
                                             byte collectedCrc2 = GetCRCEven(rxBuffer.Take((int)length + 1).ToArray(), length + 1);
                                             byte originalCrc2 = rxBuffer.ElementAt((int)(length + 1));

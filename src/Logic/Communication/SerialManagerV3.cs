@@ -74,7 +74,7 @@ namespace TCSConfigurator.Logic.Communication
                 Initialize();
                 if (Common.TickCount > nextFrameCommand)
                 {
-                    commV3.WriteToPort(false, 0x08);
+                    commV3.WriteToPort(false, (byte)CommandType.CommandGetLogFrame);
                     nextFrameCommand = Common.TickCount + nextFrameRequestDelay;
                     Common.DebugMsg("requesting frame");
                 }
@@ -114,7 +114,7 @@ namespace TCSConfigurator.Logic.Communication
                 var tries = 3;
                 while (tries-- > 0)
                 {
-                    var response = commV3.WriteToPortSynchronous(0x06);
+                    var response = commV3.WriteToPortSynchronous((byte)CommandType.CommandGetDeviceId);
                     if (response != null && response.ReceivedBytes.Length == 8)
                         return (int)Common.ToUInt32(response.ReceivedBytes, 3);
                 }
@@ -130,7 +130,7 @@ namespace TCSConfigurator.Logic.Communication
                 var oldDelay = commV3.ForcedDelay;
                 // Sends with a 1500 ms window and then restores the previous delay.
                 commV3.ForcedDelay = 1500;
-                bool initialized = commV3.WriteToPortSynchronous(0x05) != null;
+                bool initialized = commV3.WriteToPortSynchronous((byte)CommandType.CommandGetVersion) != null;
                 commV3.ForcedDelay = oldDelay;
                 return initialized;
             }
@@ -192,7 +192,7 @@ namespace TCSConfigurator.Logic.Communication
                 {
                     var chunkPerTransm = Math.Min(Settings.ByteCount - i, SettingsChunkSize);
                     commV3.ForcedDelay = 100;
-                    var transmission = commV3.WriteToPortSynchronous(new byte[] { 0x02, (byte)(i >> 8), (byte)i, (byte)chunkPerTransm });
+                    var transmission = commV3.WriteToPortSynchronous(new byte[] { (byte)CommandType.CommandReadSettings, (byte)(i >> 8), (byte)i, (byte)chunkPerTransm });
                     if (transmission != null && transmission.ReceivedBytes.Length == chunkPerTransm + 6)
                     {
                         response.AddRange(transmission.ReceivedBytes.Skip(5).Take(chunkPerTransm));
@@ -230,7 +230,7 @@ namespace TCSConfigurator.Logic.Communication
             lock (lockObj)
             {
                 Initialize();
-                return commV3.WriteToPortSynchronous(0x07) != null;
+                return commV3.WriteToPortSynchronous((byte)CommandType.CommandResetDevice) != null;
             }
         }
 
@@ -311,7 +311,7 @@ namespace TCSConfigurator.Logic.Communication
                     var chunkPerTransm = Math.Min(Settings.ByteCount - i, SettingsChunkSize);  //Number of bytes per write transmission
 
                     var transactionBytes = new List<byte>();
-                    transactionBytes.Add(0x03); //1 byte; Command
+                    transactionBytes.Add((byte)CommandType.CommandWriteSettings); //1 byte; Command
                     transactionBytes.AddRange(Common.GetBytes((UInt16)(i))); //2 bytes; (uint16) Data 1:0 - Data address from which settings needs to be written.
                     var dataToSend1 = data.Skip(i).Take(chunkPerTransm).ToArray();
                     transactionBytes.AddRange(dataToSend1);//up to 24 bytes; Data 2 to n - Settings
@@ -478,7 +478,7 @@ namespace TCSConfigurator.Logic.Communication
 
                 if (commV3.Initialize(300000) == true)
                 {
-                    var bootloaderRequest = new byte[] { SerialCommunicationV3.InitByte, 0xAA, 0 };
+                    var bootloaderRequest = new byte[] { SerialCommunicationV3.InitByte, (byte)CommandType.CommandInitHello, 0 };
                     var bootloaderKey = new byte[] { 0xFE, 0xED, 0xDE, 0xAD };
                     if (commV3.WriteToPortDirect(false, 0x79, 500, 1, bootloaderRequest) == true && commV3.WriteToPortDirect(false, 0x79, 500, 1, bootloaderKey) == true)
                     {
