@@ -83,7 +83,7 @@ namespace TCSConfigurator.UI
             global.GlobalFlags.AntiTheftEnabled = cbAntiTheftEnabled.Checked;
             global.GlobalFlags.IsFWD = cbIsFrontWheelDrive.Checked;
             global.GlobalFlags.LCFSAlwaysOn = cbFSLCAlwaysOn.Checked;
-            global.StagedInjection = (int)cbStaged.SelectedIndex;
+            global.StagedInjection = cbStaged.SelectedIndex;
             global.GlobalFlags2.Diagnostics = cbDiagnostics.Checked;
             // These are the inverse of the index composition in SetGlobalSettings. Index 3 sets
             // both flags.

@@ -165,7 +165,7 @@ namespace TCSConfigurator.UI
 			{
 				this.hScrollBar1.Maximum = (int)Math.Min(this.plotInner1.HSteps, Int32.MaxValue);
 				this.hScrollBar1.SmallChange = (int)Math.Max(timeBase, PlotMSDivider);
-				this.hScrollBar1.LargeChange = (int)this.hScrollBar1.SmallChange * PlotMSDivider;
+				this.hScrollBar1.LargeChange = this.hScrollBar1.SmallChange * PlotMSDivider;
 			}
 		}
 

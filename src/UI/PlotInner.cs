@@ -527,7 +527,7 @@ namespace TCSConfigurator.UI {
 				channels[i].bounds.X = this.Width - legendWidth;
 				// Row i starts at i * stringHeight. Click hit-testing in PlotInner_MouseClick
 				// relies on these bounds.
-				channels[i].bounds.Y =  i * (int)stringHeight;
+				channels[i].bounds.Y =  i * stringHeight;
 				channels[i].bounds.Width = (int)size.Width;
 				channels[i].bounds.Height = (int)size.Height;
 				e.Graphics.DrawString(s, 
@@ -609,13 +609,13 @@ namespace TCSConfigurator.UI {
 			// For plotting, the injector masks become the count of set bits. For example, mask 11
 			// is plotted as 3.
 			if (channel.channelId == (int)ChannelDataFormat.Injectors) {
-				return (float)CountBits((int)frame.InjectorsInput);
+				return CountBits(frame.InjectorsInput);
 			} else
 			if (channel.channelId == (int)ChannelDataFormat.Injection) {
-				return (float)CountBits((int)frame.InjectorsOutput);
+				return CountBits(frame.InjectorsOutput);
 			} else
 			if (channel.channelId == (int)ChannelDataFormat.InjectorsCut) {
-				return (float)CountBits((int)frame.InjectorsCut);
+				return CountBits(frame.InjectorsCut);
 			}
 			return GetRawLogValue(channel, frame);
 
@@ -631,74 +631,74 @@ namespace TCSConfigurator.UI {
 				return frame.CurrentRPM; 
 			else
 			if (channel.channelId == (int)ChannelDataFormat.WheelFL) 
-				return (float)frame.WheelSpeedFL;
+				return frame.WheelSpeedFL;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.WheelFR) 
-				return (float)frame.WheelSpeedFR;
+				return frame.WheelSpeedFR;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.WheelRL) 
-				return (float)frame.WheelSpeedRL;
+				return frame.WheelSpeedRL;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.WheelRR) 
-				return (float)frame.WheelSpeedRR;
+				return frame.WheelSpeedRR;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.TorqueReduction) 
-				return (float)frame.TotalFuelCut;
+				return frame.TotalFuelCut;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.InjPulseWidth) 
 				return (float)frame.InjectionTime / 1000;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.AntiSlipActive) 
-				return (float)frame.AntiSlipActive;
+				return frame.AntiSlipActive;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.Injectors) 
-				return (float)frame.InjectorsInput;
+				return frame.InjectorsInput;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.ClutchPressed) 
-				return (float)frame.ClutchPressed;
+				return frame.ClutchPressed;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.MeasuredSlip) 
-				return (float)frame.CurrentSlip;
+				return frame.CurrentSlip;
 			else
 			if (channel.channelId == (int)ChannelDataFormat.ABSRefVoltage) 
-				return (float)frame.ABSRefVoltage;
+				return frame.ABSRefVoltage;
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.TargetSlip) 
-				return (float)frame.TargetSlip;
+			if (channel.channelId == (int)ChannelDataFormat.TargetSlip) 
+				return frame.TargetSlip;
 			else 
-			if ((int)channel.channelId == (int)ChannelDataFormat.Time) 
-				return (float)frame.RelativeTimeFrame / 1000f;
+			if (channel.channelId == (int)ChannelDataFormat.Time) 
+				return frame.RelativeTimeFrame / 1000f;
 			else 
-			if ( (int)channel.channelId == (int)ChannelDataFormat.SyncPerSecond)
+			if (channel.channelId == (int)ChannelDataFormat.SyncPerSecond)
 			{
 				if (CurrentLog == null) return 0;
 				// Frames per second over the whole log, taken as count * 1000 / length in ms.
 				return (float)CurrentLog.Count * 1000 / CurrentLog.LogLength;
 			}
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.Injection) 
-				return (float)frame.InjectorsOutput;
+			if (channel.channelId == (int)ChannelDataFormat.Injection) 
+				return frame.InjectorsOutput;
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.Preset)
-				return (float)frame.Preset;
+			if (channel.channelId == (int)ChannelDataFormat.Preset)
+				return frame.Preset;
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.PidP	)
-				return (float)frame.PidPTerm;
+			if (channel.channelId == (int)ChannelDataFormat.PidP	)
+				return frame.PidPTerm;
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.PidI	)
-				return (float)frame.PidITerm;
+			if (channel.channelId == (int)ChannelDataFormat.PidI	)
+				return frame.PidITerm;
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.PidD	)
-				return (float)frame.PidDTerm;
+			if (channel.channelId == (int)ChannelDataFormat.PidD	)
+				return frame.PidDTerm;
 			else
-			if ((int)channel.channelId == (int)ChannelDataFormat.PidOutput	)
-				return (float)frame.PidOutput;
-			if ((int)channel.channelId == (int)ChannelDataFormat.InjectorsCut	)
-				return (float)frame.InjectorsCut;
-			if ( (int)channel.channelId == (int)ChannelDataFormat.IgnRetard	)
-				return (float)frame.IgnitionRetard;
-			if ((int)channel.channelId == (int)ChannelDataFormat.Acc)
-				return (float)frame.Acceleration;
+			if (channel.channelId == (int)ChannelDataFormat.PidOutput	)
+				return frame.PidOutput;
+			if (channel.channelId == (int)ChannelDataFormat.InjectorsCut	)
+				return frame.InjectorsCut;
+			if (channel.channelId == (int)ChannelDataFormat.IgnRetard	)
+				return frame.IgnitionRetard;
+			if (channel.channelId == (int)ChannelDataFormat.Acc)
+				return frame.Acceleration;
 
 			return 0;
 			

@@ -61,7 +61,7 @@ namespace TCSConfigurator.UI {
 		/// Each corner arc is a d-by-d ellipse, so radius acts as the corner diameter.
 		/// </summary>
 		private GraphicsPath GetRoundRectangle(Rectangle bounds, int radius) {
-			float d = (float)radius;
+			float d = radius;
 			GraphicsPath path = new GraphicsPath();
 
 			// Mark the beginning of a figure:

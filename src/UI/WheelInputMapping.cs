@@ -18,9 +18,9 @@ namespace TCSConfigurator.UI
         {
             get
             {
-                ushort val = (ushort)((ushort)(0 | this.rr.Value) << 4);
-                val = (ushort)((ushort)(val | this.rl.Value) << 4);
-                val = (ushort)((ushort)(val | this.fr.Value) << 4);
+                ushort val = (ushort)(this.rr.Value << 4);
+                val = (ushort)((val | this.rl.Value) << 4);
+                val = (ushort)((val | this.fr.Value) << 4);
                 val = (ushort)(val | this.fl.Value);
                 return val;
             }

@@ -306,7 +306,7 @@ namespace TCSConfigurator.Logic.Communication
                                 // bytes, CRC.
                                 if (rxBuffer.Count >= (length + 3))//Means the entire transmission has been captured
                                 {
-                                    byte collectedCrc = GetCRC(rxBuffer.Take((int)length + 2).ToArray(), length + 2);
+                                    byte collectedCrc = GetCRC(rxBuffer.Take(length + 2).ToArray(), length + 2);
                                     byte originalCrc = rxBuffer.ElementAt(length + 2);
                                     if (collectedCrc != originalCrc)
                                     {
@@ -320,8 +320,8 @@ namespace TCSConfigurator.Logic.Communication
                                         // so a log frame passes only if both CRCs match.
                                         if (rxBuffer.ElementAt(1) == (byte)CommandType.CommandGetLogFrame)//log frame received, check checksum with even index bytes only
                                         {
-                                            byte collectedCrc2 = GetCRCEven(rxBuffer.Take((int)length + 1).ToArray(), length + 1);
-                                            byte originalCrc2 = rxBuffer.ElementAt((int)(length + 1));
+                                            byte collectedCrc2 = GetCRCEven(rxBuffer.Take(length + 1).ToArray(), length + 1);
+                                            byte originalCrc2 = rxBuffer.ElementAt(length + 1);
                                             if (collectedCrc2 == originalCrc2)
                                                 return true;
                                             else
