@@ -641,8 +641,7 @@ namespace TCSConfigurator.Logic
             var serializer = new XmlSerializer(typeof(Settings));
             using (var reader = File.Open(path, FileMode.Open))
             {
-                var rr = serializer.Deserialize(reader) as Settings;
-                return rr;
+                return serializer.Deserialize(reader) as Settings;
             }
         }
 

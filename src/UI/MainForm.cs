@@ -78,8 +78,6 @@ namespace TCSConfigurator.UI
 
         private void buttonReadConfig_Click(object sender, EventArgs e)
         {
-            var time = Common.TickCount;
-
             // When the read fails it returns null, and the current settings are left as they were.
             var sett = SerialManagerV3.ReadSettings();
             
@@ -94,8 +92,6 @@ namespace TCSConfigurator.UI
             // are shown, so a copy exists even if the display step throws.
             sett.AutoSave();
             Settings.Instance = sett;
-
-            time = Common.TickCount - time;
 
             SetCurrentSettings(sett);
             SetVersionLabel();
@@ -175,9 +171,7 @@ namespace TCSConfigurator.UI
 
         internal void HandleException(Exception exception)
         {
-            var str = exception.Message;
-
-            MessageBoxEx.Show(this, str, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBoxEx.Show(this, exception.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             if (IsDebugMode == true)
             {
@@ -196,10 +190,7 @@ namespace TCSConfigurator.UI
         {
             var exception = (Exception)p;
 
-
-            var str = exception.Message;
-
-            MessageBoxEx.Show(this, str, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBoxEx.Show(this, exception.Message, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             if (IsDebugMode == true)
             {

@@ -360,7 +360,6 @@ namespace TCSConfigurator.UI {
 					log.AddFrame( Logger.Instance.frameQueue.Dequeue() );
 				}
 			}
-			return;
 		}
 
 		
@@ -410,7 +409,6 @@ namespace TCSConfigurator.UI {
 				var PlotHeight = GraphHeight;
 				var startTime = StartTimeFrame;
 				var endTime = EndTimeFrame;
-				var totalFrames = log.Count;
 				// Starting at -1 guarantees the first visible frame passes the TimeBase spacing
 				// check.
 				long lastRelativeTimeFrame = -1;

@@ -59,9 +59,7 @@ namespace TCSConfigurator.Logic.Communication
                     lastTransId = t.TransmissionId;
                     // Skips the 3-byte header and drops the trailing two check bytes (the
                     // even-byte CRC and the CRC) from the length byte's count.
-                    LogFrame lf = LogFrame.Create(t.ReceivedBytes.Skip(3).Take(t.ReceivedBytes[2] - 2).ToArray());
-
-                    return lf;
+                    return LogFrame.Create(t.ReceivedBytes.Skip(3).Take(t.ReceivedBytes[2] - 2).ToArray());
                 }
 
                 Common.DebugMsg("Log frame command unknown");
@@ -73,8 +71,6 @@ namespace TCSConfigurator.Logic.Communication
 
         public static LogFrame GetFakeLogFrame()
         {
-            var rnd = new Random();
-
             return new LogFrame();
         }
 
@@ -205,8 +201,6 @@ namespace TCSConfigurator.Logic.Communication
         {
             Settings origSett = new Settings(sett.GetCurrentSettings());
 
-            var start = Common.TickCount;
-
             int tries = 10;
             int writeSuccessCount = 0;
             int readMatchCount = 0;
@@ -227,8 +221,6 @@ namespace TCSConfigurator.Logic.Communication
 
                 origSett.Presets[0].AfterStartRPM += 1;
             }
-
-            var timetook = Common.TickCount - start;
         }
 
         public static bool UpdateFirmware(byte[] firmwareBytes, Action<int, string> progressAction)

@@ -254,7 +254,6 @@ namespace TCSConfigurator.Logic.Communication
             lock (lockObj)
             {
                 Settings tmpSett = new Settings(sett.GetCurrentSettings());
-                var startTIme = Common.TickCount;
                 WriteSettings(tmpSett, 100);
                 int waitCount = 100;
                 while (waitCount-- > 0)
@@ -263,7 +262,6 @@ namespace TCSConfigurator.Logic.Communication
                     if (retSett != null && retSett.GetCurrentSettings().SequenceEqual(tmpSett.GetCurrentSettings()) == false)
                         System.Diagnostics.Debugger.Break();
                 }
-                var endTIme = Common.TickCount;
             }
         }
 
@@ -313,8 +311,7 @@ namespace TCSConfigurator.Logic.Communication
                     var transactionBytes = new List<byte>();
                     transactionBytes.Add((byte)CommandType.CommandWriteSettings); //1 byte; Command
                     transactionBytes.AddRange(Common.GetBytes((UInt16)(i))); //2 bytes; (uint16) Data 1:0 - Data address from which settings needs to be written.
-                    var dataToSend1 = data.Skip(i).Take(chunkPerTransm).ToArray();
-                    transactionBytes.AddRange(dataToSend1);//up to 24 bytes; Data 2 to n - Settings
+                    transactionBytes.AddRange(data.Skip(i).Take(chunkPerTransm));//up to 24 bytes; Data 2 to n - Settings
                     var transmission = commV3.WriteToPortSynchronous(transactionBytes.ToArray());
 
                     // The reply must echo the two address bytes and the data, starting at offset
@@ -518,8 +515,7 @@ namespace TCSConfigurator.Logic.Communication
 
                 if (commV3.WriteToPortDirect(false, ack, timeout, 1, dataOut) != true)
                 {
-                    bReturnValue = false;
-                    return bReturnValue;
+                    return false;
                 }
 
                 totalBytesToWrite += bytesPerPacket;
