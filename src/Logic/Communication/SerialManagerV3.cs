@@ -202,7 +202,7 @@ namespace TCSConfigurator.Logic.Communication
                     {
                         // After three failed retries the loop ends. The collected bytes then fall
                         // short of ByteCount, so null is returned.
-                        if (retries == 3)
+                        if (retries == SettingsMaxRetries)
                         {
                             retries = 0;
                             i += chunkPerTransm;
@@ -473,7 +473,7 @@ namespace TCSConfigurator.Logic.Communication
                 else
                     UseCommunication(new SerialCommunicationV3());
 
-                if (commV3.Initialize(300000) == true)
+                if (commV3.Initialize() == true)
                 {
                     var bootloaderRequest = new byte[] { SerialCommunicationV3.InitByte, (byte)CommandType.CommandInitHello, 0 };
                     var bootloaderKey = new byte[] { 0xFE, 0xED, 0xDE, 0xAD };
